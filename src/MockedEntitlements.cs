@@ -31,14 +31,14 @@ namespace SolmeNex.Platform.Core
         /// </summary>
         public async Task<IReadOnlyList<Product>> GetAllProductsAsync()
         {
-            if (productInstances != null)
+            if (this.productInstances != null)
             {
-                return productInstances;
+                return this.productInstances;
             }
 
-            // The cache is assigned before validation, so an exception below leaves a partial list
-            // that the next call returns.
-            productInstances = new List<Product>(productDefinitions.Count());
+            // Built in a local list and cached only once complete, so bad definitions throw on
+            // every call.
+            var    productInstances = new List<Product>(productDefinitions.Count());
             var    data            = new HashSet<string>();
             uint   ownedCount      = 0;
             uint   installedCount  = 0;
@@ -113,6 +113,7 @@ namespace SolmeNex.Platform.Core
 
             // Counts cover each definition's own flag only, not ownership derived for bundles.
             logger.LogVerbose($"Found {data.Count()} entitlements, of which {installedCount} were installed and {ownedCount} were owned (may exclude bundles).");
+            this.productInstances = productInstances;
             return productInstances;
         }
 

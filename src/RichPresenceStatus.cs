@@ -43,10 +43,7 @@ namespace SolmeNex.Platform.Core
         public string state { get; }
 
         public PartyInfo? partyInfo { get; }
-        /// <summary>
-        /// The timestamp is private, so code outside this struct can set it but never read it back.
-        /// </summary>
-        private RichPresenceTimestamp? timestamp { get; }
+        public RichPresenceTimestamp? timestamp { get; }
 
         public RichPresenceRuntimeInstance(
             IRichPresenceDefinition definition,
