@@ -39,14 +39,14 @@ namespace SolmeNex.Platform.Core
             // Built in a local list and cached only once complete, so bad definitions throw on
             // every call.
             var    productInstances = new List<Product>(productDefinitions.Count());
-            var    data            = new HashSet<string>();
+            var    seenIds         = new HashSet<string>();
             uint   ownedCount      = 0;
             uint   installedCount  = 0;
 
             foreach (var productDefinition in productDefinitions)
             {
                 // Ids must be unique, since children are resolved by id.
-                if (data.Contains(productDefinition.id))
+                if (seenIds.Contains(productDefinition.id))
                 {
                     throw new System.Exception(
                         $"Entitlement definition with id {productDefinition.id} has a duplicate definition. Check your Entitlement Definitions."
@@ -60,7 +60,7 @@ namespace SolmeNex.Platform.Core
 
                 // The vendor id must parse as a uint, for example "1234"; an empty or negative
                 // value throws.
-                if (!uint.TryParse(productIdForVendor, out uint mockedVendorId))
+                if (!uint.TryParse(productIdForVendor, out _))
                 {
                     throw new System.ArgumentException(
                         $"Could not convert Entitlement vendor id {productIdForVendor} to an uint. Check the Definition."
@@ -68,8 +68,8 @@ namespace SolmeNex.Platform.Core
                 }
 
                 // Every product is mocked as owned and installed.
-                bool status = true;
-                if (status)
+                bool owned = true;
+                if (owned)
                 {
                     ownedCount++;
                 }
@@ -83,8 +83,8 @@ namespace SolmeNex.Platform.Core
 
                 InstallStatus dlcInstallStatus = installed  ? InstallStatus.Installed :
                                                  downloading ? InstallStatus.Downloading : InstallStatus.NotInstalled;
-                productInstances.Add(new Product(productDefinition, productIdForVendor, dlcInstallStatus, status));
-                data.Add(productDefinition.id);
+                productInstances.Add(new Product(productDefinition, productIdForVendor, dlcInstallStatus, owned));
+                seenIds.Add(productDefinition.id);
             }
 
             // Children are linked in a second pass so a child can appear later in the list than
@@ -112,7 +112,7 @@ namespace SolmeNex.Platform.Core
             }
 
             // Counts cover each definition's own flag only, not ownership derived for bundles.
-            logger.LogVerbose($"Found {data.Count()} entitlements, of which {installedCount} were installed and {ownedCount} were owned (may exclude bundles).");
+            logger.LogVerbose($"Found {seenIds.Count()} entitlements, of which {installedCount} were installed and {ownedCount} were owned (may exclude bundles).");
             this.productInstances = productInstances;
             return productInstances;
         }
